@@ -1,0 +1,12 @@
+namespace WebProjectWizardBase
+{
+    /// <summary>
+    /// The button that closed a CustomHyberMessageBox.
+    /// </summary>
+    public enum MessageBoxButtonType
+    {
+        Yes,
+        OK,
+        No
+    }
+}
