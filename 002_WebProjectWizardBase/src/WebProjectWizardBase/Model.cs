@@ -255,13 +255,13 @@ namespace WebProjectWizardBase
 
                 if (product.ComboFeatures.Count != 0)
                 {
+                    // comboSelect is true when every combo is off "Select", false when any combo
+                    // is still on it, null when there are no combos.
+                    comboSelect = new bool?(true);
                     foreach (var combo in product.ComboFeatures)
                     {
-                        // comboSelect ends up reflecting only the last combo: true when it is off
-                        // "Select", false otherwise, null when there are no combos.
-                        comboSelect = new bool?(false);
-                        if (combo.SelectedItem != "Select")
-                            comboSelect = new bool?(true);
+                        if (combo.SelectedItem == "Select")
+                            comboSelect = new bool?(false);
                         // Only the first IsComboMust entry is ever looked at, because every path
                         // through the loop breaks; it matters only when its key equals this
                         // combo's Text.
@@ -292,13 +292,13 @@ namespace WebProjectWizardBase
 
 
                 // The result is indeterminate (null) when features are mixed, when a feature is
-                // checked but the last combo is on "Select", or when a required combo is chosen
+                // checked but a combo is on "Select", or when a required combo is chosen
                 // while some feature is unchecked. Example: features [true, false] gives flag true
                 // and isTrue true, so the result is null.
                 if (!(flag == true && isTrue) && (!(flag == true && comboSelect == false) && !(comboSelectBool && isTrue)))
                 {
                     // Otherwise the result is true if any feature is checked, or if there are no
-                    // features and the last combo has a selection, and false in every other case.
+                    // features and every combo has a selection, and false in every other case.
                     value = (flag == true || (flag == null && comboSelect == true)) ? new bool?(true) : new bool?(false);
                 }
                 else
@@ -638,9 +638,7 @@ namespace WebProjectWizardBase
             set
             {
                 this.isComboMust = value;
-                // The raised name "ISComboMust" differs in case from the property name, so
-                // bindings to IsComboMust do not refresh from this event.
-                this.RaisePropertyChanged("ISComboMust");
+                this.RaisePropertyChanged("IsComboMust");
             }
         }
         
