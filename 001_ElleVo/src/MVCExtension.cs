@@ -103,14 +103,16 @@ namespace ElleVo
                     // Uninstalls by identifier with /q before any install, so a machine never ends
                     // up with two copies. It always runs, and a copy that is not present is left
                     // to VSIXInstaller to handle.
-                    Process process = new Process
+                    using (Process process = new Process
                       {
                           StartInfo = { FileName = commonIDELocation + "VSIXInstaller.exe", Arguments = "/u:" + identifier + " /q", CreateNoWindow = true, UseShellExecute = false, WindowStyle = ProcessWindowStyle.Hidden }
-                      };
-                    process.Start();
-                    // The tool waits for each installer process to exit, so the steps for one
-                    // version finish before the next version's steps start.
-                    process.WaitForExit();
+                      })
+                    {
+                        process.Start();
+                        // The tool waits for each installer process to exit, so the steps for one
+                        // version finish before the next version's steps start.
+                        process.WaitForExit();
+                    }
 
                     // Runs after the uninstall and before any install, so an earlier copy's
                     // leftover pkgdef folders in the per-user extensions cache are gone before the
@@ -122,12 +124,14 @@ namespace ElleVo
                         // leaving that version uninstalled.
                         if (File.Exists(vsixFilePath))
                         {
-                            Process installPrc = new Process
+                            using (Process installPrc = new Process
                                {
                                    StartInfo = { FileName = commonIDELocation + "VSIXInstaller.exe", Arguments = "\"" + vsixFilePath + "\" /q", CreateNoWindow = true, UseShellExecute = false }
-                               };
-                            installPrc.Start();
-                            installPrc.WaitForExit();
+                               })
+                            {
+                                installPrc.Start();
+                                installPrc.WaitForExit();
+                            }
                         }
                     }
                 }
