@@ -99,7 +99,7 @@ namespace WebProjectWizardBase
                 // Stored even when features exist, so it only shows through once the feature list
                 // is empty.
                 isChecked = value;
-                if (this.TriggerSet == true)
+                if (this.TriggerSet)
                 {
                     // Combos are reconciled before features: checking a product moves a combo off
                     // "Select" to its second option, unchecking resets it to its first option. A
@@ -107,27 +107,26 @@ namespace WebProjectWizardBase
                     // "Select".
                     foreach (var combo in this.comboFeatures)
                     {
-                        ComboFeatures combochk = combo as ComboFeatures;
                         if (combo.SelectedItem == "Select" && value == true)
                         {
-                            combochk.SelectedItem = combo.ComboSelectedItems[1];
+                            combo.SelectedItem = combo.ComboSelectedItems[1];
                         }
                         else if (value == true || combo.SelectedItem == "Select")
                         {
                             // Reassigning the same value still runs the SelectedItem setter, which
                             // re-evaluates the product with TriggerSet off.
-                            combochk.SelectedItem = combo.SelectedItem;
+                            combo.SelectedItem = combo.SelectedItem;
                         }
                         else
                         {
-                            combochk.SelectedItem = combo.SelectedItem = combo.ComboSelectedItems[0];
+                            combo.SelectedItem = combo.ComboSelectedItems[0];
                         }
                     }
 
                     // A null value (indeterminate) is copied to every feature as well.
-                    foreach (Feature feaure in this.Feature)
+                    foreach (Feature feature in this.Feature)
                     {
-                        feaure.IsChecked = value;
+                        feature.IsChecked = value;
                     }
                 }
 
@@ -229,27 +228,28 @@ namespace WebProjectWizardBase
         /// <param name="product">Product to which Enable function to be checked.</param>
         public bool? IsEnable(Product product)
         {
-            // flag is null when there are no features, true if any feature is checked, otherwise
-            // false; isTrue records that at least one feature is unchecked.
-            bool? flag = false;
-            bool isTrue = false;
+            // anyFeatureChecked is null when there are no features, true if any feature is checked,
+            // otherwise false; anyFeatureUnchecked records that at least one feature is unchecked.
+            bool? anyFeatureChecked = false;
+            bool anyFeatureUnchecked = false;
             bool? comboSelect = null;
-            bool comboSelectBool = false;
-            bool? value = new bool?(false);
+            bool requiredComboChosen = false;
+            bool? value = false;
             try
             {
                 if (product.Feature.Count == 0)
                 {
-                    flag = null;
+                    anyFeatureChecked = null;
                 }
 
-                // A null feature state counts as unchecked, since only == true sets flag.
+                // A null feature state counts as unchecked, since only == true sets
+                // anyFeatureChecked.
                 foreach (var feature in product.Feature)
                 {
                     if (feature.IsChecked == true)
-                        flag = new bool?(true);
+                        anyFeatureChecked = true;
                     else
-                        isTrue = true;
+                        anyFeatureUnchecked = true;
 
                 }
 
@@ -257,27 +257,24 @@ namespace WebProjectWizardBase
                 {
                     // comboSelect is true when every combo is off "Select", false when any combo
                     // is still on it, null when there are no combos.
-                    comboSelect = new bool?(true);
+                    comboSelect = true;
                     foreach (var combo in product.ComboFeatures)
                     {
                         if (combo.SelectedItem == "Select")
-                            comboSelect = new bool?(false);
+                            comboSelect = false;
                         // Only the first IsComboMust entry is ever looked at, because every path
                         // through the loop breaks; it matters only when its key equals this
                         // combo's Text.
-                        foreach (var iscombochk in combo.IsComboMust)
+                        foreach (var comboMust in combo.IsComboMust)
                         {
-                            if (combo.Text != iscombochk.Key.ToString())
+                            if (combo.Text != comboMust.Key)
                             {
                                 break;
                             }
 
-                            var con = iscombochk.Value;
-
-                            if (con.ToString() == "True" && combo.SelectedItem != "Select")
-
+                            if (comboMust.Value && combo.SelectedItem != "Select")
                             {
-                                comboSelectBool = true;
+                                requiredComboChosen = true;
                                 break;
                             }
 
@@ -293,17 +290,17 @@ namespace WebProjectWizardBase
 
                 // The result is indeterminate (null) when features are mixed, when a feature is
                 // checked but a combo is on "Select", or when a required combo is chosen
-                // while some feature is unchecked. Example: features [true, false] gives flag true
-                // and isTrue true, so the result is null.
-                if (!(flag == true && isTrue) && (!(flag == true && comboSelect == false) && !(comboSelectBool && isTrue)))
+                // while some feature is unchecked. Example: features [true, false] gives
+                // anyFeatureChecked true and anyFeatureUnchecked true, so the result is null.
+                if (!(anyFeatureChecked == true && anyFeatureUnchecked) && (!(anyFeatureChecked == true && comboSelect == false) && !(requiredComboChosen && anyFeatureUnchecked)))
                 {
                     // Otherwise the result is true if any feature is checked, or if there are no
                     // features and every combo has a selection, and false in every other case.
-                    value = (flag == true || (flag == null && comboSelect == true)) ? new bool?(true) : new bool?(false);
+                    value = anyFeatureChecked == true || (anyFeatureChecked == null && comboSelect == true);
                 }
                 else
                 {
-                    value = (bool?)null;
+                    value = null;
                 }
 
                 // Products without samples never show as indeterminate; null becomes true.
@@ -315,7 +312,7 @@ namespace WebProjectWizardBase
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // On any exception a message box is shown and the value computed so far is
                 // returned, which starts as false.
@@ -339,7 +336,7 @@ namespace WebProjectWizardBase
             {
                 // Recomputed for every combo until a match is found, so only an "Editing Type"
                 // combo set to "Batch Editing" ends the loop with true.
-                isGroup = ((combo.Text == "Editing Type") && (combo.SelectedItem == "Batch Editing")) ? true : false;
+                isGroup = (combo.Text == "Editing Type") && (combo.SelectedItem == "Batch Editing");
 
                 if (isGroup)
                 {
@@ -602,11 +599,11 @@ namespace WebProjectWizardBase
                     // by Text, and has gone back to "Select"; otherwise it keeps its state. It is
                     // re-evaluated once for each dictionary entry, though only the entry whose key
                     // matches this Text can change it.
-                    foreach (Feature featu in this.product.Feature)
+                    foreach (Feature feature in this.product.Feature)
                     {
-                        foreach (var isCom in this.isComboMust)
+                        foreach (var comboMust in this.isComboMust)
                         {
-                            featu.IsChecked = ((this.Text == isCom.Key.ToString()) && (isCom.Value == true) && (this.SelectedItem == "Select")) ? false : featu.IsChecked;
+                            feature.IsChecked = ((this.Text == comboMust.Key) && comboMust.Value && (this.SelectedItem == "Select")) ? false : feature.IsChecked;
                         }
                     }
 
