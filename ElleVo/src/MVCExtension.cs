@@ -46,7 +46,7 @@ namespace ElleVo
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message);
-                    File.AppendAllText("RenvoBex.log", "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("RenvoBex.log", "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
 
                 // A version is handled only when devenv.exe exists and InstallDir is non-empty. A
@@ -71,7 +71,7 @@ namespace ElleVo
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                File.AppendAllText("RenvoBex.log", "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                File.AppendAllText("RenvoBex.log", "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
         private static string GetCommonIdeLocation(string vsVersion)
@@ -144,7 +144,7 @@ namespace ElleVo
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                File.AppendAllText("RenvoBex.log", "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                File.AppendAllText("RenvoBex.log", "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
         private static void RemovePackageDefFile(string commonIDELocation, string vsixFilePath)
@@ -204,7 +204,7 @@ namespace ElleVo
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                File.AppendAllText("RenvoBex.log", "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                File.AppendAllText("RenvoBex.log", "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
         private static bool IsVisualStudioInstalled(string VSVersion)
@@ -232,7 +232,7 @@ namespace ElleVo
             // value other than INSTALL or UNINSTALL does nothing and writes no log entry.
             if (args.Length != 0 && !string.IsNullOrEmpty(args[0].Trim()))
             {
-                string argument = args[0].Trim().ToString();
+                string argument = args[0].Trim();
                 if (argument.ToUpper().Equals("INSTALL"))
                 {
                     MVCExtension.InstallProjectTemplates(true);

@@ -67,7 +67,7 @@ namespace WebProjectWizardBase
             }
             catch (System.Exception ex)
             {
-                 SyncfusionLogger.Logger(ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(CustomHyberMessageBox)), Path.Combine(new System.Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath.ToString(), "Log4net.config"), ProjectConfig.projectName);
+                 SyncfusionLogger.Logger(ProjectConfig.solutionPath, ex, LogManager.GetLogger(typeof(CustomHyberMessageBox)), Path.Combine(new System.Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath, "Log4net.config"), ProjectConfig.projectName);
             }
         }
 
